@@ -24,7 +24,7 @@ public class LvlManager : MonoBehaviour
 			if (d != null) 
 			{
 				d.GetComponent<GameplayLogic>().boss = 0;
-				Destroy (gameObject);
+				boss = false;
 			}
 
 		}
