@@ -23,7 +23,7 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T> () => gameObject.GetComponent<T> ();
-		internal object Call (string method) => GetType ().GetMethod (method, Instance | Public | NonPublic)?.Invoke (this, null);
+		internal object Call (string method, params object[] args) => GetType ().GetMethod (method, Instance | Public | NonPublic)?.Invoke (this, args);
 		public static void Destroy (GameObject g) => GameObject.all.Remove (g);
 		public static void DontDestroyOnLoad (GameObject g) => g.keep = true;
 		public static GameObject Instantiate (GameObject prefab) => new (prefab.name, [.. prefab.components.Select (c => (Component)c.MemberwiseClone ())]);
@@ -37,9 +37,21 @@ namespace UnityEngine
 	{
 		public bool isKinematic;
 		public Vector2 position { get => new (transform.position.x, transform.position.y); set => transform.position = new (value.x, value.y); }
+		static HashSet<object> contacts = [];
+
 		void FixedUpdate ()
 		{
-			if (!isKinematic) transform.position += new Vector3 (0, -8 * Time.deltaTime);
+			if (isKinematic) return;
+			transform.position += new Vector3 (0, -8 * Time.deltaTime);
+			var a = GetComponent<BoxCollider2D> ();
+			foreach (var b in Time.Live<BoxCollider2D> ())
+			{
+				var d = transform.position + b.transform.position * -1;
+				if (a == b || Math.Abs (d.x) * 2 >= a.size.x + b.size.x || Math.Abs (d.y) * 2 >= a.size.y + b.size.y)
+					contacts.Remove ((a, b));
+				else if (contacts.Add ((a, b)))
+					b.gameObject.SendMessage ("OnTriggerEnter2D", a);
+			}
 		}
 	}
 
@@ -63,9 +75,9 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T> () => [.. all.Where (g => g == this || g.transform.parent == transform).SelectMany (g => g.components.OfType<T> ())];
 		public static GameObject Find (string name) => all.Find (g => g.name == name);
 		public static GameObject[] FindGameObjectsWithTag (string tag) => [.. all.Where (g => g.tag == tag)];
-		public void SendMessage (string method)
+		public void SendMessage (string method, params object[] args)
 		{
-			foreach (var c in components) c.Call (method);
+			foreach (var c in components) c.Call (method, args);
 		}
 	}
 
@@ -87,7 +99,7 @@ namespace UnityEngine
 		public const float deltaTime = .02f;
 		internal static float time;
 
-		static IEnumerable<T> Live<T> () => GameObject.all.ToArray ().SelectMany (g => g.components.OfType<T> ());
+		internal static IEnumerable<T> Live<T> () => GameObject.all.ToArray ().SelectMany (g => g.components.OfType<T> ());
 		internal static void Frame ()
 		{
 			foreach (var b in Live<MonoBehaviour> ().Where (b => !b.started))
