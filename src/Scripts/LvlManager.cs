@@ -24,7 +24,6 @@ public class LvlManager : MonoBehaviour
 			if (d != null) 
 			{
 				d.GetComponent<GameplayLogic>().boss = 0;
-				boss = false;
 			}
 
 		}

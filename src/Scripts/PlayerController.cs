@@ -10,7 +10,7 @@ public class PlayerController : MonoBehaviour
 	{
 		rb = GetComponent<Rigidbody2D> ();
 	}
-	void FixedUpdate()
+	void Update()
 	{
 		if (Input.GetKeyDown (KeyCode.LeftArrow) || Input.GetKeyDown(KeyCode.A)) 
 		{
